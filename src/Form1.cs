@@ -68,6 +68,8 @@ namespace 快点翻译
                 bt_translate.Text = "翻译";
             }
 
+            //先建好窗口句柄，每日一句的线程回来时才能Invoke
+            this.CreateHandle();
             new Thread(() =>
             {
                 try
@@ -127,9 +129,11 @@ namespace 快点翻译
 
         private void translate(String content)
         {
+            ydResultText_translation = ydResultText_explains = jsResultText_meansOrExchange = ydResultText_web = "";
             new System.Threading.Thread(() =>
             {
                 String ydResultText = "";
+                lock (this)
                 try
                 {
 
@@ -272,6 +276,7 @@ namespace 快点翻译
 
             new Thread(() =>
             {
+                lock (this)
                 try
                 {
 
@@ -472,7 +477,7 @@ namespace 快点翻译
 
             PropertyInfo propertyInfo = ControlType.GetProperty("Events", eventFlags);
             EventHandlerList list = propertyInfo.GetValue(control, null) as EventHandlerList;
-            object keyObject = ControlType.GetField("Event" + eventname, objectFlags).GetValue(control);
+            object keyObject = (ControlType.GetField("Event" + eventname, objectFlags) ?? ControlType.GetField(eventname + "Event", objectFlags)).GetValue(control);
             Delegate eventDelegate = list[keyObject];
 
             if (eventDelegate == null)
