@@ -75,30 +75,30 @@ namespace 快点翻译
                 try
                 {
                     JsonValue jsonOne = Json.Parse(httpGet("http://open.iciba.com/dsapi/", ""));
-                    string content1 = "";
-                    string content2 = jsonOne.AsObjectGetString("content");
-                    string content3 = jsonOne.AsObjectGetString("note");
-                    string content4 = jsonOne.AsObjectGetString("dateline");
-                    if (content2 != null)
+                    string dailySentence = "";
+                    string content = jsonOne.AsObjectGetString("content");
+                    string note = jsonOne.AsObjectGetString("note");
+                    string dateline = jsonOne.AsObjectGetString("dateline");
+                    if (content != null)
                     {
-                        content1 = content1 + "\r\n\r\n【每日一句】";
-                        if (content4 != null)
+                        dailySentence = dailySentence + "\r\n\r\n【每日一句】";
+                        if (dateline != null)
                         {
-                            content1 = content1 + content4;
+                            dailySentence = dailySentence + dateline;
                         }
-                        content1 = content1 + "\r\n" + content2;
+                        dailySentence = dailySentence + "\r\n" + content;
                     }
-                    if (content3 != null)
+                    if (note != null)
                     {
-                        content1 = content1 + "\r\n" + content3;
+                        dailySentence = dailySentence + "\r\n" + note;
                     }
-                    if (!content1.Equals(""))
+                    if (!dailySentence.Equals(""))
                     {
                         Action<string> action = (s) =>
                         {
                             tb_ydResultOfTrans.Text = tb_ydResultOfTrans.Text + s;
                         };
-                        Invoke(action, new Object[] { content1 });
+                        Invoke(action, new Object[] { dailySentence });
                     }
                 }
                 catch (Exception) { }
