@@ -206,15 +206,15 @@ namespace 快点翻译
                                         ydResultText_web = ydResultText_web + "\r\n· ";
                                     }
                                     JsonValue jo1 = ja1[i];
-                                    string jo1_a1 = jo1.AsObjectGetString("key");
-                                    List<JsonValue> ja1_b1 = jo1.AsObjectGetArray("value");
-                                    if (jo1_a1 != null && ja1_b1 != null)
+                                    string key = jo1.AsObjectGetString("key");
+                                    List<JsonValue> values = jo1.AsObjectGetArray("value");
+                                    if (key != null && values != null)
                                     {
-                                        ydResultText_web = ydResultText_web + jo1_a1 + "  ";
-                                        for (int j = 0; j < ja1_b1.Count; j++)
+                                        ydResultText_web = ydResultText_web + key + "  ";
+                                        for (int j = 0; j < values.Count; j++)
                                         {
-                                            ydResultText_web = ydResultText_web + ja1_b1[j].AsString();
-                                            if (j != ja1_b1.Count - 1)
+                                            ydResultText_web = ydResultText_web + values[j].AsString();
+                                            if (j != values.Count - 1)
                                             {
                                                 ydResultText_web = ydResultText_web + " ，";
                                             }
@@ -292,8 +292,8 @@ namespace 快点翻译
                         bt_pronunciation2.Visible = false;
                         return;
                     }
-                    JsonValue jv2 = symbols[0];
-                    List<JsonValue> parts = jv2.AsObjectGetArray("parts");
+                    JsonValue symbol = symbols[0];
+                    List<JsonValue> parts = symbol.AsObjectGetArray("parts");
                     //parts == null认为字典内容为空(比如info三角洲)
                     if (parts != null)
                     {
@@ -306,10 +306,10 @@ namespace 快点翻译
                             {
                                 for (int j = 0; j < means.Count; j++)
                                 {
-                                    string means_ = means[j].AsObjectGetString("word_mean");
-                                    if (means_ != null)
+                                    string wordMean = means[j].AsObjectGetString("word_mean");
+                                    if (wordMean != null)
                                     {
-                                        jsResultText = jsResultText + means_;
+                                        jsResultText = jsResultText + wordMean;
                                     }
                                     if (j != means.Count - 1)
                                     {
@@ -373,7 +373,7 @@ namespace 快点翻译
                     };
                     Invoke(action, new Object[] { false });
 
-                    string phPy = jv2.AsObjectGetString("word_symbol");
+                    string phPy = symbol.AsObjectGetString("word_symbol");
                     //PY
                     if (phPy != null && !phPy.Equals(""))
                     {
@@ -382,7 +382,7 @@ namespace 快点翻译
                         {
                             bt_pronunciation1.Text = phPy;
                             bt_pronunciation1.Visible = b;
-                            if (jv2.AsObjectGetString("symbol_mp3").Equals(""))
+                            if (symbol.AsObjectGetString("symbol_mp3").Equals(""))
                             {
                                 bt_pronunciation1.Enabled = false;
                             }
@@ -391,12 +391,12 @@ namespace 快点翻译
                         ClearEvent(bt_pronunciation1, "Click");
                         this.bt_pronunciation1.Click += (object sender, EventArgs e) =>
                         {
-                            musicplay.PlayMusic(jv2.AsObjectGetString("symbol_mp3").Replace(@"\", ""));
+                            musicplay.PlayMusic(symbol.AsObjectGetString("symbol_mp3").Replace(@"\", ""));
                         };
                     }
                     else
                     {
-                        string phEn = jv2.AsObjectGetString("ph_en");
+                        string phEn = symbol.AsObjectGetString("ph_en");
                         if (phEn != null)
                         {
                             Action<bool> action1 = (b) =>
@@ -408,7 +408,7 @@ namespace 快点翻译
                             ClearEvent(bt_pronunciation1, "Click");
                             this.bt_pronunciation1.Click += (object sender, EventArgs e) =>
                             {
-                                musicplay.PlayMusic(jv2.AsObjectGetString("ph_en_mp3").Replace(@"\", ""));
+                                musicplay.PlayMusic(symbol.AsObjectGetString("ph_en_mp3").Replace(@"\", ""));
                             };
                         }
                         else
@@ -420,7 +420,7 @@ namespace 快点翻译
                             Invoke(action1, new Object[] { false });
                         }
 
-                        string phAm = jv2.AsObjectGetString("ph_am");
+                        string phAm = symbol.AsObjectGetString("ph_am");
                         if (phAm != null)
                         {
                             Action<bool> action2 = (b) =>
@@ -432,7 +432,7 @@ namespace 快点翻译
                             ClearEvent(bt_pronunciation2, "Click");
                             this.bt_pronunciation2.Click += (object sender, EventArgs e) =>
                             {
-                                musicplay.PlayMusic(jv2.AsObjectGetString("ph_am_mp3").Replace(@"\", ""));
+                                musicplay.PlayMusic(symbol.AsObjectGetString("ph_am_mp3").Replace(@"\", ""));
                             };
                         }
                         else
