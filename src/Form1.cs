@@ -266,9 +266,9 @@ namespace 快点翻译
                         }
                         if (!ydResultText_web.Equals(""))
                         {
-                            ydResultText = ydResultText + "\r\n" + "" + ydResultText_web;
+                            ydResultText = ydResultText + "\r\n" + ydResultText_web;
                         }
-                        ydResultText_translation = ydResultText_explains = jsResultText_meansOrExchange = jsResultText_meansOrExchange = ydResultText_web = "";
+                        ydResultText_translation = ydResultText_explains = jsResultText_meansOrExchange = ydResultText_web = "";
                     }
                     Invoke(action, new Object[] { ydResultText });
                 }
@@ -355,9 +355,9 @@ namespace 快点翻译
                         }
                         if (!ydResultText_web.Equals(""))
                         {
-                            jsResultText = jsResultText + "\r\n" + "" + ydResultText_web;
+                            jsResultText = jsResultText + "\r\n" + ydResultText_web;
                         }
-                        ydResultText_translation = ydResultText_explains = jsResultText_meansOrExchange = jsResultText_meansOrExchange = ydResultText_web = "";
+                        ydResultText_translation = ydResultText_explains = jsResultText_meansOrExchange = ydResultText_web = "";
                     }
                     Action<string> resultAction = (s) =>
                     {
