@@ -471,13 +471,13 @@ namespace 快点翻译
             }
 
             //移除动态添加的时间(同一时间多次绑定，执行多次事件！)
-            BindingFlags eventFlags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-            BindingFlags objectFlags = BindingFlags.Static | BindingFlags.NonPublic;
+            BindingFlags propertyFlags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            BindingFlags fieldFlags = BindingFlags.Static | BindingFlags.NonPublic;
             Type ControlType = typeof(System.Windows.Forms.Control);
 
-            PropertyInfo propertyInfo = ControlType.GetProperty("Events", eventFlags);
+            PropertyInfo propertyInfo = ControlType.GetProperty("Events", propertyFlags);
             EventHandlerList list = propertyInfo.GetValue(control, null) as EventHandlerList;
-            object keyObject = (ControlType.GetField("Event" + eventname, objectFlags) ?? ControlType.GetField(eventname + "Event", objectFlags)).GetValue(control);
+            object keyObject = (ControlType.GetField("Event" + eventname, fieldFlags) ?? ControlType.GetField(eventname + "Event", fieldFlags)).GetValue(control);
             Delegate eventDelegate = list[keyObject];
 
             if (eventDelegate == null)
